@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace DiagnosticExplorer
+{
+    [DataContract(Namespace = "http://diagnosticexplorer.com/2010")]
+    public class DiagProxyResponse : DiagnosticResponse {
+
+        public DiagProxyResponse() {
+        }
+
+        public DiagProxyResponse(DiagnosticResponse response) {
+            PropertyBags = response.PropertyBags;
+            Events = response.Events;
+            OperationSets = response.OperationSets;
+            Context = response.Context;
+            ExceptionMessage = response.ExceptionMessage;
+            ExceptionDetail = response.ExceptionDetail;
+        }
+
+        [DataMember]
+        public String Id { get; set; }
+
+        [DataMember]
+        public String Uri { get; set; }
+    }
+}
