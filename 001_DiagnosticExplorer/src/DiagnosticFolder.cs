@@ -100,7 +100,7 @@ namespace DiagnosticExplorer
 			// Must stay readable by DateTime.Parse in the current culture, since it is written as
 			// "d MMM yyyy HH:mm:ss", e.g. "5 Mar 2014 14:02:09"; seconds survive but milliseconds
 			// are lost.
-			LastOnline = GetAttribute(el, "LastOnline", DateTime.Parse);
+			LastOnline = GetAttribute<DateTime?>(el, "LastOnline", s => DateTime.Parse(s));
 		}
 
 		[DataMember]
