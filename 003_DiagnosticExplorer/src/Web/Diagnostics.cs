@@ -197,7 +197,7 @@ namespace DiagnosticExplorer.Web {
                 process.Id = Guid.NewGuid().ToString("N");
                 process.Name = name;
                 process.Uri = uri;
-                process.State = OnlineState.Disconnected;
+                process.State = OnlineState.Offline;
                 parent.Items.Add(process);
                 TidyUpGroupConfig();
             }
