@@ -54,8 +54,8 @@ namespace DiagnosticExplorer.Silverlight.Tests
             var save = (TraceParent)root.Children[3];
 
             Assert.Equal(new[] { InterestLevel.Low, InterestLevel.High, InterestLevel.Medium, InterestLevel.Low, InterestLevel.Low, InterestLevel.High },
-                root.Children.Select(x => x.InterestLevel));
-            Assert.Equal(new[] { InterestLevel.High, InterestLevel.Low }, query.Children.Select(x => x.InterestLevel));
+                root.Children.Select(x => x.InterestLevel).ToArray());
+            Assert.Equal(new[] { InterestLevel.High, InterestLevel.Low }, query.Children.Select(x => x.InterestLevel).ToArray());
             Assert.True(root.Expanded);
             Assert.True(query.Expanded);
             Assert.False(save.Expanded);
