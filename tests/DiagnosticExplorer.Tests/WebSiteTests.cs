@@ -70,6 +70,7 @@ namespace DiagnosticExplorer.Tests
 				finally
 				{
 					example.Kill();
+					_registration.Deregister(new Registration { Uri = "http://127.0.0.1:9101/Diagnostics" });
 				}
 			}
 		}
@@ -86,6 +87,22 @@ namespace DiagnosticExplorer.Tests
 
 			Assert.Equal("Offline", WaitForProcess(registration.Uri, OnlineState.Offline).Message);
 			_site.DeleteItem(process.Id);
+		}
+
+		[Fact]
+		public void ARestartedProcessKeepsItsOwnEntryAlive()
+		{
+			var first = Fake();
+			_registration.Register(first);
+			var second = Fake();
+			second.ProcessId = 99998;
+			_registration.Register(second);
+
+			var entries = AllItems().OfType<DiagProcess>().Where(x => x.Uri == first.Uri).ToArray();
+			Assert.Equal(new[] { 99998, 99999 }, entries.Select(x => x.ProcessId).OrderBy(x => x));
+			Assert.All(entries, x => Assert.NotNull(x.LastOnline));
+			foreach (var entry in entries)
+				_site.DeleteItem(entry.Id);
 		}
 
 		[Fact]

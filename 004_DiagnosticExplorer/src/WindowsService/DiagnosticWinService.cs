@@ -84,7 +84,16 @@ namespace DiagnosticExplorer.WindowsService
 
         void OpenFinished(IAsyncResult result)
         {
-            _log.Info("Service host opened");
+            try
+            {
+                // Mono's host reaches Opened only in EndOpen.
+                _svcHost.EndOpen(result);
+                _log.Info("Service host opened");
+            }
+            catch (Exception ex)
+            {
+                _log.Error("Service host failed to open", ex);
+            }
         }
 
         void HandleHostFaulted(object sender, EventArgs e)
