@@ -97,12 +97,12 @@ namespace DiagnosticExplorer.Web {
                     proxyResponse.Id = id;
                     proxyResponse.Uri = myProcess.Uri;
                     if(string.IsNullOrEmpty(response.ExceptionMessage)) {
-                        SetStatus(myProcess.Uri, OnlineState.Online, null);
+                        SetStatus(myProcess, OnlineState.Online, null);
                         myProcess.ProcessId = GetProcessId(response);
                     }
                     else {
                         if(myProcess.State == OnlineState.Online)
-                            SetStatus(myProcess.Uri, OnlineState.Offline, response.ExceptionMessage);
+                            SetStatus(myProcess, OnlineState.Offline, response.ExceptionMessage);
                     }
                     return proxyResponse;
                 } finally {
@@ -112,13 +112,13 @@ namespace DiagnosticExplorer.Web {
             }
             catch(EndpointNotFoundException e) {
                 var message = string.Format("Could not connect to {0}", myProcess.Uri);
-                SetStatus(myProcess.Uri, OnlineState.Offline, message);
+                SetStatus(myProcess, OnlineState.Offline, message);
                 return new DiagProxyResponse { ExceptionMessage = message, ExceptionDetail = e.ToString(), Uri = myProcess.Uri };
             }
             catch(Exception e) {
                 var message = string.Format("GetDiagnostics('{0}') failed: {1}", myProcess.Uri, e.Message);
                 _log.Error(message, e);
-                SetStatus(myProcess.Uri, OnlineState.Offline, e.Message);
+                SetStatus(myProcess, OnlineState.Offline, e.Message);
                 return new DiagProxyResponse { ExceptionMessage = e.GetType().Name + " " + e.Message, ExceptionDetail = e.ToString(), Uri = myProcess.Uri };
             }
         }
@@ -317,8 +317,7 @@ namespace DiagnosticExplorer.Web {
             return 0;
         }
 
-        private static void SetStatus(string uri, OnlineState state, string message) {
-            var myProcess = FindByUri(uri);
+        private static void SetStatus(DiagProcess myProcess, OnlineState state, string message) {
             if(myProcess != null) {
                 myProcess.State = state;
                 myProcess.Message = message;
@@ -389,7 +388,7 @@ namespace DiagnosticExplorer.Web {
                     }
                     myProc.Uri = registration.Uri;
                     myProc.ProcessId = registration.ProcessId;
-                    SetStatus(registration.Uri, OnlineState.Online, null);
+                    SetStatus(myProc, OnlineState.Online, null);
                     TidyUpGroupConfig();
                     return response;
                 }
