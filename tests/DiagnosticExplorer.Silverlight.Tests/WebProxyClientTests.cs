@@ -16,11 +16,11 @@ namespace DiagnosticExplorer.Silverlight.Tests
     /// The client's own generated proxy against the running web site, with the library's example
     /// program registered there; the site is started with its start script when it isn't answering.
     /// </summary>
-    public class WebProxyClientTests : IDisposable
+    public class WebProxyClientTests
     {
         private const string ExampleUri = "http://127.0.0.1:9101/Diagnostics";
         private static readonly string SiteAddress = ConfigurationManager.AppSettings["SiteAddress"];
-        private readonly Process _example;
+        private readonly string _exampleExe;
 
         public WebProxyClientTests()
         {
@@ -35,14 +35,7 @@ namespace DiagnosticExplorer.Silverlight.Tests
             {
                 Process.Start("bash", Path.Combine(root.FullName, "003_DiagnosticExplorer", "site.sh") + " start").WaitForExit();
             }
-            var exe = Path.Combine(root.FullName, "001_DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
-            _example = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false, RedirectStandardOutput = true });
-        }
-
-        public void Dispose()
-        {
-            _example.Kill();
-            _example.Dispose();
+            _exampleExe = Path.Combine(root.FullName, "001_DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
         }
 
         private static T Call<T>(Action<DiagnosticWebProxyClient, EventHandler<T>> start) where T : System.ComponentModel.AsyncCompletedEventArgs
@@ -56,17 +49,34 @@ namespace DiagnosticExplorer.Silverlight.Tests
             return result;
         }
 
-        private static DiagProcess WaitForExample()
+        private static DiagFolder GetTree()
+        {
+            return Call<GetApplicationConfigCompletedEventArgs>((c, h) =>
+            {
+                c.GetApplicationConfigCompleted += h;
+                c.GetApplicationConfigAsync();
+            }).Result;
+        }
+
+        private static void Run(Action<DiagnosticWebProxyClient> start)
+        {
+            Call<System.ComponentModel.AsyncCompletedEventArgs>((c, h) =>
+            {
+                c.CreateFolderCompleted += h;
+                c.RenameItemCompleted += h;
+                c.ReparentItemCompleted += h;
+                c.RegisterProcessCompleted += h;
+                c.DeleteItemCompleted += h;
+                start(c);
+            });
+        }
+
+        private static DiagProcess WaitForExample(int processId)
         {
             for (int i = 0; i < 50; i++)
             {
-                var tree = Call<GetApplicationConfigCompletedEventArgs>((c, h) =>
-                {
-                    c.GetApplicationConfigCompleted += h;
-                    c.GetApplicationConfigAsync();
-                }).Result;
-                var process = tree.EnumerateAll().FindByUri(ExampleUri);
-                if (process != null && process.State == OnlineState.Online)
+                var process = GetTree().EnumerateAll().FindByUri(ExampleUri);
+                if (process != null && process.State == OnlineState.Online && process.ProcessId == processId)
                     return process;
                 Thread.Sleep(200);
             }
@@ -76,7 +86,23 @@ namespace DiagnosticExplorer.Silverlight.Tests
         [Fact]
         public void ProxyExchangesTreeDiagnosticsPropertiesAndMessagesWithTheSite()
         {
-            var example = WaitForExample();
+            using (var process = Process.Start(new ProcessStartInfo("mono", _exampleExe) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var example = WaitForExample(process.Id);
+                try
+                {
+                    ExchangeWith(example);
+                }
+                finally
+                {
+                    process.Kill();
+                    Run(c => c.DeleteItemAsync(example.Id));
+                }
+            }
+        }
+
+        private static void ExchangeWith(DiagProcess example)
+        {
             Assert.Equal("DiagnosticExplorer.Example", example.ProcessName);
             Assert.Equal(RegistrationMode.Auto, example.RegistrationMode);
 
@@ -113,6 +139,30 @@ namespace DiagnosticExplorer.Silverlight.Tests
             }).Result;
             Assert.True(messages.Count <= 5);
             Assert.All(messages, x => Assert.True(x.Level >= 70000));
+        }
+
+        [Fact]
+        public void ProxyManagesTheTree()
+        {
+            var name = Guid.NewGuid().ToString("N");
+            Run(c => c.CreateFolderAsync("Folder-" + name, null));
+            var folder = GetTree().EnumerateAll().OfType<DiagFolder>().Single(x => x.Name == "Folder-" + name);
+            Run(c => c.CreateFolderAsync("Sub-" + name, folder.Id));
+            var sub = GetTree().EnumerateAll().Single(x => x.Name == "Sub-" + name);
+            Run(c => c.RegisterProcessAsync(sub.Id, "Manual-" + name, "http://127.0.0.1:9297/" + name));
+            Run(c => c.RenameItemAsync(sub.Id, "Renamed-" + name));
+            Run(c => c.ReparentItemAsync(sub.Id, null));
+
+            var tree = GetTree();
+            Assert.Empty(tree.EnumerateAll().OfType<DiagFolder>().Single(x => x.Id == folder.Id).Items);
+            var moved = (DiagFolder)tree.Items.Single(x => x.Id == sub.Id);
+            Assert.Equal("Renamed-" + name, moved.Name);
+            var manual = (DiagProcess)moved.Items.Single();
+            Assert.Equal(new object[] { "Manual-" + name, RegistrationMode.Manual, OnlineState.Offline }, new object[] { manual.Name, manual.RegistrationMode, manual.State });
+
+            Run(c => c.DeleteItemAsync(folder.Id));
+            Run(c => c.DeleteItemAsync(sub.Id));
+            Assert.DoesNotContain(GetTree().EnumerateAll(), x => x.Id == folder.Id || x.Id == sub.Id);
         }
     }
 }
