@@ -19,11 +19,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			var section = (IDictionary)ConfigurationManager.GetSection("dataConfiguration");
 			if (section == null || section["defaultDatabase"] == null)
 				throw new ConfigurationErrorsException("No defaultDatabase in the dataConfiguration section");
-			return CreateDatabase((string)section["defaultDatabase"]);
-		}
-
-		public static Database CreateDatabase(string name)
-		{
+			var name = (string)section["defaultDatabase"];
 			var settings = ConfigurationManager.ConnectionStrings[name];
 			if (settings == null)
 				throw new ConfigurationErrorsException(string.Format("Connection string '{0}' not found", name));
