@@ -142,6 +142,22 @@ namespace DiagnosticExplorer.Tests
 		}
 
 		[Fact]
+		public void TheSiteRegisteredByHandAnswersItsOwnDiagnostics()
+		{
+			_site.RegisterProcess(null, "Site-" + _unique, HostingFixture.SiteAddress + "DiagnosticService.svc");
+			var entry = AllItems().Single(x => x.Name == "Site-" + _unique);
+
+			var response = _site.GetDiagnostics(entry.Id, null);
+
+			Assert.Null(response.ExceptionMessage);
+			var bag = response.PropertyBags.Single(x => x.Category == "System" && x.Name == "Diagnostic Service");
+			Assert.Contains(bag.Categories, x => x.Name == "Requests");
+			var total = bag.Categories.Single(x => x.Name == "Processes").Properties.Single(x => x.Name == "TotalProcesses");
+			Assert.Equal(AllItems().OfType<DiagProcess>().Count().ToString(), total.Value);
+			_site.DeleteItem(entry.Id);
+		}
+
+		[Fact]
 		public void GetDiagnosticsAnswersWhyItCannot()
 		{
 			Assert.Equal("ProcessId not specified", _site.GetDiagnostics("", null).ExceptionMessage);
