@@ -26,14 +26,10 @@ namespace DiagnosticExplorer.Silverlight
     /// <summary>
     /// A named group of sub-bags, merged in place on each refresh so bound views keep their items.
     /// </summary>
-    public class DiagBag
+    public class DiagBag : System.ComponentModel.INotifyPropertyChanged
     {
         private const StringComparison _ignoreCase = StringComparison.OrdinalIgnoreCase;
 
-        /// <summary>
-        /// DiagBag does not declare INotifyPropertyChanged, so bindings may not subscribe to this
-        /// event even though it is raised.
-        /// </summary>
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         private OperationSet _opSet;
         private string _path;

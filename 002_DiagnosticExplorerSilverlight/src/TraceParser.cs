@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
@@ -135,8 +136,8 @@ namespace DiagnosticExplorer.Silverlight
                 // The message without its seconds suffix becomes the node's display text.
                 var messageType = secondsRegex.Replace(thisMessage, "");
                 
-                TimeSpan timeTotal = TimeSpan.FromSeconds(double.Parse(m.Groups[1].Value));
-                TimeSpan timeDelta = TimeSpan.FromSeconds(double.Parse(m.Groups[2].Value));
+                TimeSpan timeTotal = TimeSpan.FromSeconds(double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture));
+                TimeSpan timeDelta = TimeSpan.FromSeconds(double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture));
 
                 string itemType = m.Groups[4].Value;
                 switch (itemType)
@@ -152,7 +153,7 @@ namespace DiagnosticExplorer.Silverlight
                         var deltaMessage = secondsRegex.Match(thisMessage);
                         if (deltaMessage.Success)
                         {
-                            var deltaDouble = double.Parse(deltaMessage.Groups[1].Value);
+                            var deltaDouble = double.Parse(deltaMessage.Groups[1].Value, CultureInfo.InvariantCulture);
                             // The scope's end time is its start plus the duration given in the
                             // seconds suffix.
                             parent.EndTimeTotal = parent.TimeTotal + TimeSpan.FromSeconds(deltaDouble);
@@ -202,7 +203,7 @@ namespace DiagnosticExplorer.Silverlight
                             {
                                 TimeTotal = timeTotal,
                                 TimeDelta = timeDelta,
-                                Text = String.Format("{0} ({1})", messageType, m.Groups[5].Value)
+                                Text = thisMessage
                             };
 
                             stack.Peek().Children.Add(newItem);

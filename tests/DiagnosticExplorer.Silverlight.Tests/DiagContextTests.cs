@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using DiagnosticExplorer.Silverlight.Controls;
 using DiagnosticExplorer.Silverlight.WebServices;
@@ -122,14 +123,17 @@ namespace DiagnosticExplorer.Silverlight.Tests
             var hitRate = cache.Props[0];
             var log = general.Sinks[0];
             var second = Response("ctx2",
-                new[] { Bag("", "Server", "serverOps", Sub("Cache", "cacheOps", Prop("HitRate", "0.5", "propOps"), Prop("Misses", "7"))) },
+                new[] { Bag("", "Server", null, Sub("Cache", "cacheOps", Prop("HitRate", "0.5", "propOps"), Prop("Misses", "7"))) },
                 Sink("", "Log", Event(3), Event(4)));
+            var changed = new System.Collections.Generic.List<string>();
+            ((INotifyPropertyChanged)server).PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
             context.Merge(new DiagContext(Group, second));
 
             Assert.Equal("ctx2", context.RequestContext);
             Assert.Same(general, context.Categories.Single());
             Assert.Same(server, general.Bags.Single());
+            Assert.Equal(new[] { "OpSet" }, changed);
             Assert.Same(cache, server.SubBags.Single());
             Assert.Equal(new[] { "HitRate", "Misses" }, cache.Props.Select(x => x.Name));
             Assert.Same(hitRate, cache.Props[0]);

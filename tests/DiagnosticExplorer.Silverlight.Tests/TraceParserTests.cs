@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -34,7 +35,7 @@ namespace DiagnosticExplorer.Silverlight.Tests
 
             Assert.Equal("Request", root.Text);
             Assert.Equal(TimeSpan.FromSeconds(1), root.Total);
-            Assert.Equal(new[] { "plain step", "Query", "Cache (Cache (0.001 seconds))", "Save", "Lookup (Lookup)", "End" },
+            Assert.Equal(new[] { "plain step", "Query", "Cache (0.001 seconds)", "Save", "Lookup", "End" },
                 root.Children.Select(x => x.Text));
             Assert.Equal("detail one" + Environment.NewLine + "detail two", root.Children[0].Detail);
             var query = Assert.IsType<TraceParent>(root.Children[1]);
@@ -44,6 +45,25 @@ namespace DiagnosticExplorer.Silverlight.Tests
             Assert.IsNotType<TraceParent>(root.Children[2]);
             Assert.IsNotType<TraceParent>(root.Children[4]);
             Assert.Equal(TimeSpan.FromSeconds(0.4), root.Children[5].TimeDelta);
+        }
+
+        [Fact]
+        public void TimingsReadTheSameUnderACommaDecimalCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var root = (TraceParent)TraceParser.Parse(Trace);
+
+                Assert.Equal("Request", root.Text);
+                Assert.Equal(TimeSpan.FromSeconds(1), root.Total);
+                Assert.Equal(TimeSpan.FromSeconds(0.2), root.Children[1].TimeTotal);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

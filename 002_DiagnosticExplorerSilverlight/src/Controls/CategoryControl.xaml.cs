@@ -32,12 +32,16 @@ namespace DiagnosticExplorer.Silverlight.Controls
             var element = (FrameworkElement)sender;
 
             var cat = (DiagCat) element.DataContext;
-            // The handler is never removed, so each Loaded event for the same element adds another
-            // subscription.
-            cat.EventsArrived += (s2, e2) =>
+            // The handler is removed again when the element unloads, so a reloaded element holds
+            // a single subscription.
+            EventHandler<EventArrivedEventArgs> handler = (s2, e2) =>
                                      {
                                          HandleEventsArrvied(element, e2.MaxSeverity);       
                                      };
+            cat.EventsArrived += handler;
+            RoutedEventHandler unloaded = null;
+            unloaded = (s3, e3) => { cat.EventsArrived -= handler; element.Unloaded -= unloaded; };
+            element.Unloaded += unloaded;
                         
         }
 

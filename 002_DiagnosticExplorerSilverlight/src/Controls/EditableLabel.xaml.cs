@@ -120,7 +120,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
             {
                 if (IsReadOnly == false)
                 {
-                    _startValue = txtValue.Text;
+                    _startValue = Text;
 
                     txtValue.Background = new SolidColorBrush(Color.FromArgb(
                         0xff, 200, 200, 0xff));

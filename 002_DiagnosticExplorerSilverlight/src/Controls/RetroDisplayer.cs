@@ -132,6 +132,8 @@ namespace DiagnosticExplorer.Silverlight.Controls
         protected void HandleSelectionChanged(object sender, SelectionChangedEventArgs e1)
         {
             var item = (DiagnosticMsg)grid.SelectedItem;
+            if (item == null)
+                return;
             eventDetail.Event = new SystemEvent
             {
                 Date = item.Date,

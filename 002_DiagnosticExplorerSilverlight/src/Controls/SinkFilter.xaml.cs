@@ -42,7 +42,7 @@ namespace DiagnosticExplorer.Silverlight.Controls {
 
         void ChangerTimerTick(object sender, EventArgs e)
         {
-            if ((DateTime.Now - _dateStart).Milliseconds > 500)
+            if ((DateTime.Now - _dateStart).TotalMilliseconds > 500)
             {
                 this._changeTimer.Stop();
                 if (FilterChanged != null)
