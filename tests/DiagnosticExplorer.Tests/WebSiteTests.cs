@@ -78,6 +78,8 @@ namespace DiagnosticExplorer.Tests
 		[Fact]
 		public void DeregisterMakesTheProcessOffline()
 		{
+			_site.RegisterProcess(null, "Bare-" + _unique, _unique);
+			var bare = AllItems().Single(x => x.Name == "Bare-" + _unique);
 			var registration = Fake();
 			Assert.Equal(TimeSpan.FromSeconds(30), _registration.Register(registration).RenewTime);
 			var process = WaitForProcess(registration.Uri, OnlineState.Online);
@@ -87,6 +89,7 @@ namespace DiagnosticExplorer.Tests
 
 			Assert.Equal("Offline", WaitForProcess(registration.Uri, OnlineState.Offline).Message);
 			_site.DeleteItem(process.Id);
+			_site.DeleteItem(bare.Id);
 		}
 
 		[Fact]
@@ -182,6 +185,9 @@ namespace DiagnosticExplorer.Tests
 			_site.CreateFolder("B-" + _unique, a.Id);
 			var b = AllItems().OfType<DiagFolder>().Single(x => x.Name == "B-" + _unique);
 			Assert.Contains(AllItems().OfType<DiagFolder>().Single(x => x.Id == a.Id).Items, x => x.Id == b.Id);
+			_site.ReparentItem(a.Id, b.Id);
+			_site.ReparentItem(a.Id, a.Id);
+			Assert.Contains(_site.GetApplicationConfig().Items, x => x.Id == a.Id);
 
 			_site.RegisterProcess(b.Id, "Manual-" + _unique, "http://127.0.0.1:9298/" + _unique);
 			_site.RenameItem(b.Id, "C-" + _unique);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.Threading;
@@ -84,7 +85,10 @@ namespace DiagnosticExplorer.Web {
                 return new DiagProxyResponse { ExceptionMessage = "ProcessId not specified" };
             }
             DiagnosticRequests.Register(1);
-            var myProcess = _root.EnumerateAll().OfType<DiagProcess>().FindById(id);
+            DiagProcess myProcess;
+            lock(_configLock) {
+                myProcess = _root.EnumerateAll().OfType<DiagProcess>().FindById(id);
+            }
             if(myProcess == null) {
                 return new DiagProxyResponse { ExceptionMessage = "Client not found" };
             }
@@ -159,7 +163,7 @@ namespace DiagnosticExplorer.Web {
             lock(_configLock) {
                 var item = FindById(id);
                 var parent = GetEffectiveParent(parentId);
-                if(item != null && parent != null) {
+                if(item != null && parent != null && !(item is DiagFolder && ((DiagFolder)item).EnumerateAll().Contains(parent))) {
                     var items = FindMatchingTargets(item);
                     foreach(var itm in items) {
                         var oldParent = FindParent(itm);
@@ -225,7 +229,14 @@ namespace DiagnosticExplorer.Web {
         public DiagFolder GetApplicationConfig() {
             try {
                 ConfigRequests.Register(1);
-                return _root;
+                // A copy taken under the lock, because the reply is serialised after this returns.
+                lock(_configLock) {
+                    var serializer = new DataContractSerializer(typeof(DiagFolder));
+                    var stream = new MemoryStream();
+                    serializer.WriteObject(stream, _root);
+                    stream.Position = 0;
+                    return (DiagFolder)serializer.ReadObject(stream);
+                }
             } catch(Exception e) {
                 _log.Error(e);
                 throw new ApplicationException(e.ToString());
@@ -289,8 +300,9 @@ namespace DiagnosticExplorer.Web {
 
         private DiagnosticClient CreateDiagnosticClient(string id) {
             DiagProcess process = null;
-            var xi = _root.EnumerateAll().OfType<DiagProcess>().FindById(id);
-            process = xi;
+            lock(_configLock) {
+                process = _root.EnumerateAll().OfType<DiagProcess>().FindById(id);
+            }
             if(process == null) {
                 return null;
             }
@@ -318,11 +330,13 @@ namespace DiagnosticExplorer.Web {
         }
 
         private static void SetStatus(DiagProcess myProcess, OnlineState state, string message) {
-            if(myProcess != null) {
-                myProcess.State = state;
-                myProcess.Message = message;
-                if(myProcess.State == OnlineState.Online) {
-                    myProcess.LastOnline = DateTime.Now;
+            lock(_configLock) {
+                if(myProcess != null) {
+                    myProcess.State = state;
+                    myProcess.Message = message;
+                    if(myProcess.State == OnlineState.Online) {
+                        myProcess.LastOnline = DateTime.Now;
+                    }
                 }
             }
         }
@@ -493,7 +507,9 @@ namespace DiagnosticExplorer.Web {
         private static string GetHost(string callbackUrl) {
             if(string.IsNullOrEmpty(callbackUrl))
                 return null;
-            var uri = new Uri(callbackUrl);
+            Uri uri;
+            if(!Uri.TryCreate(callbackUrl, UriKind.Absolute, out uri))
+                return null;
             return uri.Host;
         }
 
