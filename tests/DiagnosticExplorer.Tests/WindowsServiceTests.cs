@@ -23,11 +23,17 @@ namespace DiagnosticExplorer.Tests
 
 		public WindowsServiceTests(HostingFixture hosting)
 		{
-			var dir = Path.Combine(HostingFixture.RepositoryRoot, "004_DiagnosticExplorer", "bin", "Debug", "net48");
-			File.Delete(_lockFile);
-			var start = new ProcessStartInfo("mono-service", "-l:" + _lockFile + " DiagnosticExplorer.WindowsService.exe") { WorkingDirectory = dir, UseShellExecute = false };
-			Process.Start(start).WaitForExit();
+			Start();
 			WaitFor(() => Properties()["ServiceHostStatus"] == "Opened");
+		}
+
+		private static readonly string ServiceFolder = Path.Combine(HostingFixture.RepositoryRoot, "004_DiagnosticExplorer", "bin", "Debug", "net48");
+
+		private void Start()
+		{
+			File.Delete(_lockFile);
+			var start = new ProcessStartInfo("mono-service", "-l:" + _lockFile + " DiagnosticExplorer.WindowsService.exe") { WorkingDirectory = ServiceFolder, UseShellExecute = false };
+			Process.Start(start).WaitForExit();
 		}
 
 		public void Dispose()
@@ -90,6 +96,31 @@ namespace DiagnosticExplorer.Tests
 			Stop();
 
 			Assert.Equal(OnlineState.Offline, Entry().State);
+		}
+
+		[Fact]
+		public void HostWhosePortIsTakenIsLoggedAsFailedToOpen()
+		{
+			Stop();
+			var log = new FileStream(Path.Combine(ServiceFolder, "DiagnosticExplorer.WindowsService.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+			log.Seek(0, SeekOrigin.End);
+			var taken = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 9102);
+			taken.Start();
+			try
+			{
+				Start();
+				var logged = "";
+				WaitFor(() => (logged += new StreamReader(log).ReadToEnd()).Contains("Service host"));
+
+				Assert.Contains("Service host failed to open", logged);
+				Assert.DoesNotContain("Service host opened", logged);
+				Assert.NotEqual("Opened", Properties()["ServiceHostStatus"]);
+			}
+			finally
+			{
+				taken.Stop();
+				log.Dispose();
+			}
 		}
 
 		[Fact]

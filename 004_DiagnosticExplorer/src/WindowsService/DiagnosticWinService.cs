@@ -99,6 +99,9 @@ namespace DiagnosticExplorer.WindowsService
         void HandleHostFaulted(object sender, EventArgs e)
         {
             _log.Info("Host faulted");
+            // The faulted host is released before a new one replaces it.
+            ((ServiceHost)sender).Faulted -= HandleHostFaulted;
+            ((ServiceHost)sender).Abort();
 
             Action action = () =>
             {
@@ -121,10 +124,13 @@ namespace DiagnosticExplorer.WindowsService
                 DiagnosticHostingService.Stop();
 
                 // Close ServiceHost
-                if (_svcHost != null && _svcHost.State == CommunicationState.Opened)
+                if (_svcHost != null)
                 {
-                    // Only an opened host is closed; a host in any other state is left as it is.
-                    _svcHost.Close();
+                    // An opened host is closed; one still opening or faulted is aborted.
+                    if (_svcHost.State == CommunicationState.Opened)
+                        _svcHost.Close();
+                    else
+                        _svcHost.Abort();
                     _svcHost = null;
                 }
             }
