@@ -33,9 +33,9 @@ namespace DiagnosticExplorer.Silverlight.Tests
             }
             catch (WebException)
             {
-                Process.Start("bash", Path.Combine(root.FullName, "003_DiagnosticExplorer", "site.sh") + " start").WaitForExit();
+                Process.Start("bash", Path.Combine(root.FullName, "DiagnosticExplorer.Web", "site.sh") + " start").WaitForExit();
             }
-            _exampleExe = Path.Combine(root.FullName, "001_DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
+            _exampleExe = Path.Combine(root.FullName, "DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
         }
 
         private static T Call<T>(Action<DiagnosticWebProxyClient, EventHandler<T>> start) where T : System.ComponentModel.AsyncCompletedEventArgs

@@ -54,7 +54,7 @@ namespace DiagnosticExplorer.Tests
 		/// </summary>
 		public static void RunSiteScript(string command)
 		{
-			var script = Path.Combine(RepositoryRoot, "003_DiagnosticExplorer", "site.sh");
+			var script = Path.Combine(RepositoryRoot, "DiagnosticExplorer.Web", "site.sh");
 			using (var process = Process.Start(new ProcessStartInfo("bash", script + " " + command) { UseShellExecute = false }))
 				process.WaitForExit();
 		}

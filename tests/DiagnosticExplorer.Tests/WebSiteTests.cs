@@ -57,7 +57,7 @@ namespace DiagnosticExplorer.Tests
 			Assert.EndsWith(" (" + Environment.UserName + ")", self.Name);
 			Assert.NotEqual("mono", self.ProcessName);
 
-			var exe = Path.Combine(HostingFixture.RepositoryRoot, "001_DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
+			var exe = Path.Combine(HostingFixture.RepositoryRoot, "DiagnosticExplorer", "Example", "bin", "Debug", "net48", "DiagnosticExplorer.Example.exe");
 			using (var example = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false, RedirectStandardOutput = true }))
 			{
 				try

@@ -27,7 +27,7 @@ namespace DiagnosticExplorer.Tests
 			WaitFor(() => Properties()["ServiceHostStatus"] == "Opened");
 		}
 
-		private static readonly string ServiceFolder = Path.Combine(HostingFixture.RepositoryRoot, "004_DiagnosticExplorer", "bin", "Debug", "net48");
+		private static readonly string ServiceFolder = Path.Combine(HostingFixture.RepositoryRoot, "DiagnosticExplorer.WindowsService", "bin", "Debug", "net48");
 
 		private void Start()
 		{
