@@ -121,20 +121,20 @@ namespace DiagnosticExplorer.Silverlight
                     // A non-matching line is a continuation of the previous item's detail. This
                     // needs an open scope with at least one child; otherwise Peek or Last throws
                     // and Parse returns the error node.
-                    var lastParent = stack.Peek().Children.Last();
-                    if (lastParent.Detail != null)
-                        lastParent.Detail += Environment.NewLine;
+                    var lastItem = stack.Peek().Children.Last();
+                    if (lastItem.Detail != null)
+                        lastItem.Detail += Environment.NewLine;
 
                     // Strips the indentation added by nesting. Example: at depth 2, up to 2*4+14 =
                     // 22 leading spaces are removed.
                     var reg = String.Format("^ {{1,{0}}}", stack.Count * 4 + 14);
-                    lastParent.Detail += Regex.Replace(line, reg, "");
+                    lastItem.Detail += Regex.Replace(line, reg, "");
                     continue;
                 }
 
                 var thisMessage = m.Groups[5].Value;
                 // The message without its seconds suffix becomes the node's display text.
-                var messageType = secondsRegex.Replace(thisMessage, "");
+                var displayText = secondsRegex.Replace(thisMessage, "");
                 
                 TimeSpan timeTotal = TimeSpan.FromSeconds(double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture));
                 TimeSpan timeDelta = TimeSpan.FromSeconds(double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture));
@@ -147,16 +147,16 @@ namespace DiagnosticExplorer.Silverlight
                         {
                             TimeTotal = timeTotal,
                             TimeDelta = timeDelta,
-                            Text = messageType,
+                            Text = displayText,
                         };
                         // Delta attribute ends here
-                        var deltaMessage = secondsRegex.Match(thisMessage);
-                        if (deltaMessage.Success)
+                        var secondsMatch = secondsRegex.Match(thisMessage);
+                        if (secondsMatch.Success)
                         {
-                            var deltaDouble = double.Parse(deltaMessage.Groups[1].Value, CultureInfo.InvariantCulture);
+                            var seconds = double.Parse(secondsMatch.Groups[1].Value, CultureInfo.InvariantCulture);
                             // The scope's end time is its start plus the duration given in the
                             // seconds suffix.
-                            parent.EndTimeTotal = parent.TimeTotal + TimeSpan.FromSeconds(deltaDouble);
+                            parent.EndTimeTotal = parent.TimeTotal + TimeSpan.FromSeconds(seconds);
                         }
                         // The first BEGIN has no parent and becomes the root.
                         if (stack.Count != 0)
@@ -188,7 +188,7 @@ namespace DiagnosticExplorer.Silverlight
                             {
                                 TimeTotal = timeTotal,
                                 TimeDelta = timeDelta,
-                                Text = messageType
+                                Text = displayText
                             };
 
                             // Plain items join the innermost open scope and need one to be open.
@@ -219,10 +219,10 @@ namespace DiagnosticExplorer.Silverlight
 
             // Scopes left unclosed are discarded down to the outermost one, which is returned as
             // the root.
-            TraceParent parreturn = stack.Pop();
+            TraceParent root = stack.Pop();
             while (stack.Count != 0)
-                parreturn = stack.Pop();
-            return parreturn;
+                root = stack.Pop();
+            return root;
         }
     }
 }

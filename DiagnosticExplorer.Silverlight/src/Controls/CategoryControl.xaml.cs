@@ -36,7 +36,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
             // a single subscription.
             EventHandler<EventArrivedEventArgs> handler = (s2, e2) =>
                                      {
-                                         HandleEventsArrvied(element, e2.MaxSeverity);       
+                                         HandleEventsArrived(element, e2.MaxSeverity);       
                                      };
             cat.EventsArrived += handler;
             RoutedEventHandler unloaded = null;
@@ -49,7 +49,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
         /// All three boards are stopped first so that only the board for the newest severity is
         /// running.
         /// </summary>
-        private void HandleEventsArrvied(FrameworkElement element, EventSeverity severity)
+        private void HandleEventsArrived(FrameworkElement element, EventSeverity severity)
         {
             var lowBoard = (Storyboard) element.Resources["lowBoard"];
             var mediumBoard = (Storyboard)element.Resources["mediumBoard"];

@@ -150,11 +150,11 @@ namespace DiagnosticExplorer.Silverlight.Controls
         private void DataBindText(
             string property, BindingMode mode, IValueConverter converter)
         {
-            Binding edittext = new Binding(property);
-            edittext.Mode = mode;
-            edittext.Converter = converter;
+            Binding binding = new Binding(property);
+            binding.Mode = mode;
+            binding.Converter = converter;
             txtValue.SetBinding(
-                TextBox.TextProperty, edittext);
+                TextBox.TextProperty, binding);
         }
 
         /// <summary>

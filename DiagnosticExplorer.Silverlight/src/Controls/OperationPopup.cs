@@ -47,10 +47,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
             typeof(OperationPopup),
             null);
 
-        /// <summary>
-        /// Registered under the name "Result". This field backs the Result property.
-        /// </summary>
-        public static DependencyProperty SuccessProperty =
+        public static DependencyProperty ResultProperty =
           DependencyProperty.Register(
           "Result",
            typeof(OperationResponse),
@@ -115,8 +112,8 @@ namespace DiagnosticExplorer.Silverlight.Controls
 
         public OperationResponse Result
         {
-            get { return (OperationResponse)GetValue(SuccessProperty); }
-            set { SetValue(SuccessProperty, value); }
+            get { return (OperationResponse)GetValue(ResultProperty); }
+            set { SetValue(ResultProperty, value); }
         }
 
         public bool EmptyArgList

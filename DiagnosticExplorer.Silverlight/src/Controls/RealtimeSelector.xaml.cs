@@ -38,13 +38,13 @@ namespace DiagnosticExplorer.Silverlight.Controls
             _timer.Tick += RefreshGroups;
             _timer.Interval = App.GetMenuRefreshInterval();
             ddTarget.ItemDragCompleted += HandleItemDragCompleted;
-            ddTarget.ItemDragStarting += DdTargetOnItemDragStarting;
+            ddTarget.ItemDragStarting += HandleItemDragStarting;
         }
 
         /// <summary>
         /// Cancels every drag unless EnableDrag is set.
         /// </summary>
-        private void DdTargetOnItemDragStarting(object sender, ItemDragEventArgs e)
+        private void HandleItemDragStarting(object sender, ItemDragEventArgs e)
         {
             if (!EnableDrag)
             {
@@ -420,9 +420,8 @@ namespace DiagnosticExplorer.Silverlight.Controls
 
             // ToArray takes a snapshot so items can be removed while iterating; any target child
             // whose Id no longer appears in the source is dropped.
-            foreach (var itm in target.Items.ToArray())
+            foreach (var item in target.Items.ToArray())
             {
-                var item = itm;
                 if (!source.Items.Any(x => x.Id == item.Id))
                 {
                     target.Items.Remove(item);

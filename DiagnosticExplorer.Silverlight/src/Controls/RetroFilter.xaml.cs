@@ -37,7 +37,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
 
             // bind the combo box to any enum value...
             cboSeverity.ItemsSource = new BindingSeverity[]{ 
-                default(BindingSeverity),
+                BindingSeverity.All,
                 BindingSeverity.Trace,
                 BindingSeverity.Debug, 
                 BindingSeverity.Info,
@@ -138,23 +138,22 @@ namespace DiagnosticExplorer.Silverlight.Controls
         private void RefreshClick(object sender, RoutedEventArgs e)
         {
             _requestStart = DateTime.Now;
-            var fi = new LogQuery();
-            fi.MaxRecords = MaxRecords;
-            fi.MinSeverity = (int) MinSeverity;
-            fi.StartDate = StartDate;
-            fi.StartDate = StartDate;
-            fi.EndDate = EndDate;
+            var query = new LogQuery();
+            query.MaxRecords = MaxRecords;
+            query.MinSeverity = (int) MinSeverity;
+            query.StartDate = StartDate;
+            query.EndDate = EndDate;
             // Blank text fields become null so the query carries no value for them rather than an
             // empty string.
-            fi.Machine = EmptyToNull(Machine);
-            fi.Process = EmptyToNull(Process);
-            fi.User = EmptyToNull(User);
-            fi.Message = EmptyToNull(Message);
+            query.Machine = EmptyToNull(Machine);
+            query.Process = EmptyToNull(Process);
+            query.User = EmptyToNull(User);
+            query.Message = EmptyToNull(Message);
 
             // clear existing display.
             Displayer.Clear();
             
-            RefreshNow(fi);
+            RefreshNow(query);
         }
 
         /// <summary>

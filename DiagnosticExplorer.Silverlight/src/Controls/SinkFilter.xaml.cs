@@ -6,6 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Text.RegularExpressions;
 using System.Windows.Threading;
+using DiagnosticExplorer.Silverlight.Util;
 using DiagnosticExplorer.Silverlight.WebServices;
 
 namespace DiagnosticExplorer.Silverlight.Controls {
@@ -37,10 +38,10 @@ namespace DiagnosticExplorer.Silverlight.Controls {
             // Polls every 100 ms. Each edit resets _dateStart, so a burst of edits keeps pushing
             // FilterChanged back.
             _changeTimer.Interval = TimeSpan.FromMilliseconds(100.0);
-            _changeTimer.Tick += ChangerTimerTick;
+            _changeTimer.Tick += ChangeTimerTick;
         }
 
-        void ChangerTimerTick(object sender, EventArgs e)
+        void ChangeTimerTick(object sender, EventArgs e)
         {
             if ((DateTime.Now - _dateStart).TotalMilliseconds > 500)
             {
@@ -92,8 +93,8 @@ namespace DiagnosticExplorer.Silverlight.Controls {
             var msg = (DiagnosticMsg)obj;
             // Level bands: below 60000 is Low, 60000 to 69999 is Medium, and 70000 and above is
             // High.
-            var isLow = msg.Level < 60000;
-            var isMedium = !isLow && msg.Level < 70000;
+            var isLow = msg.Level < (int)BindingSeverity.Medium;
+            var isMedium = !isLow && msg.Level < (int)BindingSeverity.High;
             var isHigh = !(isLow || isMedium);
 
             if (!chkLow.IsChecked.Value)

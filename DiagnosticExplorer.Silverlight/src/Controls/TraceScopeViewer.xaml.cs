@@ -15,7 +15,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
             DependencyProperty.Register("IsShowingTrace", typeof(bool), typeof(TraceScopeViewer),
                                         new PropertyMetadata(false));
 
-        public static DependencyProperty TraceItemProperty =
+        public static DependencyProperty TraceItemsProperty =
             DependencyProperty.Register("TraceItems", typeof(TraceItem[]), typeof(TraceScopeViewer),
                                         new PropertyMetadata(null));
 
@@ -121,8 +121,8 @@ namespace DiagnosticExplorer.Silverlight.Controls
 
         public TraceItem[] TraceItems
         {
-            get { return (TraceItem[])GetValue(TraceItemProperty); }
-            set { SetValue(TraceItemProperty, value); }
+            get { return (TraceItem[])GetValue(TraceItemsProperty); }
+            set { SetValue(TraceItemsProperty, value); }
         }
 
         private void HandleExpandAll(object sender, RoutedEventArgs e)

@@ -58,13 +58,13 @@ namespace DiagnosticExplorer.Silverlight.Controls
         private List<UIElement[]> GetControlArray()
         {
             // let's only work off of desired sizes of not 0
-            IList<UIElement> nonZeroDesHeightControls = Children.Where(x => x.DesiredSize.Width != 0 && x.DesiredSize.Height != 0).ToArray();
+            IList<UIElement> nonZeroSizeControls = Children.Where(x => x.DesiredSize.Width != 0 && x.DesiredSize.Height != 0).ToArray();
 
             var resultControls = new List<UIElement[]>();
             // The last row may be short, e.g. 7 children in 3 columns give rows of 3, 3 and 1.
-            while (resultControls.Count * Columns < nonZeroDesHeightControls.Count)
+            while (resultControls.Count * Columns < nonZeroSizeControls.Count)
             {
-                resultControls.Add(nonZeroDesHeightControls.Skip(resultControls.Count * Columns).Take(Columns).ToArray());
+                resultControls.Add(nonZeroSizeControls.Skip(resultControls.Count * Columns).Take(Columns).ToArray());
             }
 
             return resultControls;
