@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 
 namespace DiagnosticExplorer
 {
-    [DataContract(Namespace = "http://diagnosticexplorer.com/2010")]
+    [DataContract(Namespace = Const.Namespace)]
     public class DiagProxyResponse : DiagnosticResponse {
 
         public DiagProxyResponse() {

@@ -5,7 +5,7 @@ namespace DiagnosticExplorer {
     /// <summary>
     /// Provides cross domain access to IDiagnosticService and access to configuration data.
     /// </summary>
-    [ServiceContract(Namespace = "http://diagnosticexplorer.com/2010")]
+    [ServiceContract(Namespace = Const.Namespace)]
     public interface IDiagnosticWebProxy {
         [OperationContract]
         DiagProxyResponse GetDiagnostics(string id, string context);

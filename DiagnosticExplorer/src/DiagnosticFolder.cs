@@ -129,21 +129,21 @@ namespace DiagnosticExplorer
 
 		public override XElement CreateXElement()
 		{
-			var point = new XElement("Process");
-			AddAttribute(point, "Id", Id);
-			AddAttribute(point, "Name", Name);
+			var process = new XElement("Process");
+			AddAttribute(process, "Id", Id);
+			AddAttribute(process, "Name", Name);
 			// Always written, even as 0, because ProcessId is not nullable.
-			AddAttribute(point, "ProcessId", ProcessId);
-			AddAttribute(point, "ProcessName", ProcessName);
-			AddAttribute(point, "InstanceName", InstanceName);
-			AddAttribute(point, "Uri", Uri);
-			AddAttribute(point, "State", State);
-			AddAttribute(point, "RegistrationMode", RegistrationMode);
-			AddAttribute(point, "Message", Message);
+			AddAttribute(process, "ProcessId", ProcessId);
+			AddAttribute(process, "ProcessName", ProcessName);
+			AddAttribute(process, "InstanceName", InstanceName);
+			AddAttribute(process, "Uri", Uri);
+			AddAttribute(process, "State", State);
+			AddAttribute(process, "RegistrationMode", RegistrationMode);
+			AddAttribute(process, "Message", Message);
 			if (LastOnline != null)
-				AddAttribute(point, "LastOnline", LastOnline.Value.ToString("d MMM yyyy HH:mm:ss"));
+				AddAttribute(process, "LastOnline", LastOnline.Value.ToString("d MMM yyyy HH:mm:ss"));
 
-			return point;
+			return process;
 		}
 	}
 

@@ -79,29 +79,29 @@ namespace DiagnosticExplorer
         /// </summary>
         public static string GetString(this IDataReader reader, string field)
         {
-            var k = reader.GetOrdinal(field);
-            if (reader.IsDBNull(k))
+            var ordinal = reader.GetOrdinal(field);
+            if (reader.IsDBNull(ordinal))
                 return null;
             else
-                return reader.GetString(k);
+                return reader.GetString(ordinal);
         }
 
         public static DateTime? GetDateTime(this IDataReader reader, string field)
         {
-            var k = reader.GetOrdinal(field);
-            if (reader.IsDBNull(k))
+            var ordinal = reader.GetOrdinal(field);
+            if (reader.IsDBNull(ordinal))
                 return null;
             else
-                return reader.GetDateTime(k);
+                return reader.GetDateTime(ordinal);
         }
 
         public static int? GetInt32(this IDataReader reader, string field)
         {
-            var k = reader.GetOrdinal(field);
-            if (reader.IsDBNull(k))
+            var ordinal = reader.GetOrdinal(field);
+            if (reader.IsDBNull(ordinal))
                 return null;
             else
-                return reader.GetInt32(k);
+                return reader.GetInt32(ordinal);
         }
     }
 }

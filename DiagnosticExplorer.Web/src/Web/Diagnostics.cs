@@ -269,9 +269,9 @@ namespace DiagnosticExplorer.Web {
                     return OperationResponse.Error("Requested process not found");
                 return client.SetProperty(path, value);
             } catch(Exception e) {
-                var m = string.Format("Error setting ClientId '{0}' PropertyPath '{1}' to '{2}'", id, path, value);
-                _log.Error(m, e);
-                return OperationResponse.Error(m, e.ToString());
+                var message = string.Format("Error setting ClientId '{0}' PropertyPath '{1}' to '{2}'", id, path, value);
+                _log.Error(message, e);
+                return OperationResponse.Error(message, e.ToString());
             } finally {
                 if(client != null && client.State == CommunicationState.Opened) {
                     client.Close();
@@ -320,9 +320,9 @@ namespace DiagnosticExplorer.Web {
             var environment = response.PropertyBags
                 .FirstOrDefault(x => _ignoreCase.Equals(x.Category, "System") && _ignoreCase.Equals(x.Name, "Environment"));
             if(environment != null) {
-                var m = environment.Categories.SelectMany(x => x.Properties).FindByName("PID");
+                var pid = environment.Categories.SelectMany(x => x.Properties).FindByName("PID");
                 int result;
-                if(m != null && m.Value != null && int.TryParse(m.Value, out result)) {
+                if(pid != null && pid.Value != null && int.TryParse(pid.Value, out result)) {
                     return result;
                 }
             }
@@ -354,7 +354,7 @@ namespace DiagnosticExplorer.Web {
 
         private DiagFolder GetEffectiveParent(string itemId) {
             var item = FindById(itemId);
-            if((item) is DiagFolder)
+            if(item is DiagFolder)
                 return (DiagFolder)item;
             if(item != null) {
                 return FindParent(item) ?? _root;
