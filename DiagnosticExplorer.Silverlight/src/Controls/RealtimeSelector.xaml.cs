@@ -203,7 +203,7 @@ namespace DiagnosticExplorer.Silverlight.Controls
                 if (e.Error == null && e.Result != null)
                 {
                     if (Group == null) Group = new DiagGroup();
-                    Merge(null, Group, (DiagItem)e.Result);
+                    Merge(null, Group, e.Result);
                 }
             }
             catch (Exception)

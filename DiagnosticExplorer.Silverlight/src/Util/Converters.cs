@@ -48,8 +48,8 @@ namespace DiagnosticExplorer.Silverlight.Util
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // The cast throws if the value is null or not an InterestLevel.
-            InterestLevel op = (InterestLevel)value;
-            switch (op)
+            InterestLevel level = (InterestLevel)value;
+            switch (level)
             {
                 case InterestLevel.Low:
                     return LowBrush;

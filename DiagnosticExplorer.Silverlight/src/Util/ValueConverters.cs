@@ -16,7 +16,7 @@ namespace DiagnosticExplorer.Silverlight.Util
                 if (!parameterString.Contains("{"))
                 {
                     parameterString = "{0:" + parameterString + "}";
-                };
+                }
                 return String.Format(parameterString, value);
             }
             catch (Exception ex)
